@@ -10,9 +10,8 @@ using Assets.MonkeyScript;
 using ext.util;
 using Assets.Scripts.game.main;
 using Assets.Scripts.net;
-using Assets.Scripts.sound;
 using UnityEngine;
-using bririlin.unity.ui;
+using LitJson;
 
 
 public class CYReceiver:MonoBehaviour

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Assets.MonkeyScript
+{
+    public static class MonkeyGameLog
+    {
+        public static void SendGameError(string error)
+        {
+            Debug.LogError(error);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public class GameDataManager
+{
+    public MonkeyPlayerData MActorData = new MonkeyPlayerData();
+}
