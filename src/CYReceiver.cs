@@ -61,6 +61,7 @@ public class CYReceiver:MonoBehaviour
 
     void Start()
     {
+        InitPayOrderDataFromLocalStorage();
         if (Application.platform == RuntimePlatform.Android)
         {
             CheckGameHttpOptionsCall("132|2500");
@@ -633,6 +634,7 @@ public class CYReceiver:MonoBehaviour
         {
             M_PayDataDIC.Add(psData.orderID, psData);
         }
+        ReFlashPayLocalStorage();
     }
 
     private void ReFlashPayLocalStorage()

@@ -146,6 +146,19 @@ public class MonkeyPlayerData
     private PlayerPayProduceWchatData m_PayProduceOrderWchatData = new PlayerPayProduceWchatData();
     //阿里充值产生的订单数据
     private PlayerPayProduceAliData m_PayProduceOrderAliData = new PlayerPayProduceAliData();
+
+    //服务器产生的微信订单数据，下次DoPayWeiXin时发起支付
+    public void UpdatePlayerPayProduceWchatData(PlayerPayProduceWchatData data)
+    {
+        m_PayProduceOrderWchatData = data;
+        m_PayProduceOrderWchatData.isOK = true;
+    }
+    //服务器产生的支付宝订单数据，下次DoPayAliPay时发起支付
+    public void UpdatePlayerPayProduceAliData(PlayerPayProduceAliData data)
+    {
+        m_PayProduceOrderAliData = data;
+        m_PayProduceOrderAliData.isOK = true;
+    }
     //玩家世界消息
     public PlayerEventData MPlayerWorldEventData = new PlayerEventData();
     public PlayerEventData MPlayerLifeEventData = new PlayerEventData();
