@@ -4,11 +4,9 @@ namespace form
 {
     public class FormManager
     {
-        private static FormManager instance = new FormManager();
-
         public static FormManager GetInstance()
         {
-            return instance;
+            return Singleton<FormManager>.Instance;
         }
 
         public void CheckWiFi()

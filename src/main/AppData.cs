@@ -5,8 +5,6 @@ namespace main
 {
     public class AppData
     {
-        private static AppData instance = new AppData();
-
         public static string[] softLabels_ = new string[12];    //[11]为网站名称
         public static bool isNeedFCM = false;
         public static bool isJJR = false;
@@ -21,7 +19,7 @@ namespace main
 
         public static AppData GetInstance()
         {
-            return instance;
+            return Singleton<AppData>.Instance;
         }
 
         public void AddMedal(int count, int type, int[] ids)

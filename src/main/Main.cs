@@ -4,11 +4,9 @@ namespace main
 {
     public class Main
     {
-        private static Main instance = new Main();
-
         public static Main GetInstance()
         {
-            return instance;
+            return Singleton<Main>.Instance;
         }
 
         public void Terminate()

@@ -2,7 +2,10 @@ namespace Assets.Scripts.net
 {
     public class NetSender
     {
-        public static readonly NetSender Instance = new NetSender();
+        public static NetSender Instance
+        {
+            get { return Singleton<NetSender>.Instance; }
+        }
 
         public void RequestCheckSaveResult(int seqIndex, int result, string expiration)
         {
