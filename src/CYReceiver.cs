@@ -505,7 +505,7 @@ public class CYReceiver:MonoBehaviour
                     ThirdPartyPlatform.JifenADShowCoin = 10;
 
                     Debug.LogWarning("获得奖励  " + ThirdPartyPlatform.JifenADShowCoin);
-                    Debug.LogWarning("获得奖励 11111 " + resStr[2]);
+                    Debug.LogWarning("获得奖励 11111 " + (resStr.Length > 2 ? resStr[2] : string.Empty));
                 }
                 else if (resStr[1].Equals("false"))
                 {
@@ -963,7 +963,7 @@ public class CYReceiver:MonoBehaviour
         }
 
         //开启dalay时间
-        ThirdPartyPlatform.SDKDelay = float.Parse(parameters[3]);
+        ThirdPartyPlatform.SDKDelay = float.Parse(parameters[3], System.Globalization.CultureInfo.InvariantCulture);
 
         Debug.Log(Application.targetFrameRate + "targetFrameRate");
 
