@@ -534,7 +534,6 @@ public class CYReceiver:MonoBehaviour
         updatePayOrderData(psData);
 
         ShopListInfo payProductInfo = null;
-        MonkeyPlayerData playerData = Singleton<Globals>.Instance.MGameDataManager.MActorData;
         if (Singleton<Globals>.Instance.MGameDataManager.MActorData.MShopListManager.shopListDictionary.TryGetValue(goods_id, out payProductInfo))
         {
             TalkingDataGA.CY_StartPayment(payProductInfo.goods_id, payProductInfo.goods_name, payProductInfo.goods_price, payProductInfo.goods_number, orderID
@@ -580,7 +579,6 @@ public class CYReceiver:MonoBehaviour
     public bool IfGetOrderFinish(string goodsID, out string orderID)
     {        
         orderID = string.Empty;
-        PayStruct psData = null;
 
         foreach (PayStruct struentry in M_PayDataDIC.Values)
         {
@@ -596,8 +594,6 @@ public class CYReceiver:MonoBehaviour
 
     public bool IfPayOrderFinish(string orderID)
     {
-        PayStruct psData = null;
-
         foreach (PayStruct struentry in M_PayDataDIC.Values)
         {
             if (struentry.orderID.Equals(orderID))
@@ -673,9 +669,7 @@ public class CYReceiver:MonoBehaviour
         string tempString = PlayerPrefs.GetString("PayStoreData");
         if (tempString.Length > 0)
         {
-            string sp = "\n";
-            char[] cs = sp.ToCharArray();
-            string[] splitDic = tempString.Split(cs);
+            string[] splitDic = tempString.Split('\n');
             for (int i = 0; i < splitDic.Length; ++i)
             {
                 string[] splitEntry = splitDic[i].Split('\t');
@@ -1065,7 +1059,6 @@ public class CYReceiver:MonoBehaviour
         string purchaseToken = resStr[3];
         string appSignature = resStr[4];
         int appflag = 1;
-        string appReceipt = string.Empty;
         Debug.LogWarning("GooglepayOK channelID " + payChannelID + " _productID  " + productID + " _packageName " + packageName);
         string orderIDStr = ClientPaySucess(productID, packageName, purchaseToken, appSignature, string.Empty, appflag);
         if (orderIDStr.Length > 0)
@@ -1079,11 +1072,8 @@ public class CYReceiver:MonoBehaviour
     {
         string[] resStr = payResult.Split("[".ToCharArray());
         string productID = resStr[0];
-        string channelID = resStr[1];
         string appReceipt = resStr[2];
         int appflag = 2;
-        string packageName = string.Empty;
-        string purchaseToken = string.Empty;
         Debug.LogWarning("ApplepayOK channelID " + ThirdPartyPlatform.PayChannelID + " _productID  " + productID);
         string orderIDStr = ClientPaySucess(productID, string.Empty, string.Empty, string.Empty, appReceipt, appflag);
         if (orderIDStr.Length > 0)
