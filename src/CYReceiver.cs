@@ -309,8 +309,8 @@ public class CYReceiver:MonoBehaviour
     private IEnumerator GetFCM(string host)
     {
         yield return null;
-        string _host = "http://" + host + "/android/gm" + GameDefines.GAME_ID + "/cgi/GetFCM.php?ChannelID=" + ThirdPartyPlatform.ChannelId;
-        WWW www = new WWW(_host);
+        string url = "http://" + host + "/android/gm" + GameDefines.GAME_ID + "/cgi/GetFCM.php?ChannelID=" + ThirdPartyPlatform.ChannelId;
+        WWW www = new WWW(url);
         yield return www;
         if (www.error == null)
         {
@@ -342,8 +342,8 @@ public class CYReceiver:MonoBehaviour
     private IEnumerator GetFCMJJR(string host)
     {
         yield return null;
-        string _host = "http://" + host + "/android/gm" + GameDefines.GAME_ID + "/cgi/GetFCMJJR.php?mouth=" + main.AppData.TodayM + "&day=" + main.AppData.TodayD;
-        WWW www = new WWW(_host);
+        string url = "http://" + host + "/android/gm" + GameDefines.GAME_ID + "/cgi/GetFCMJJR.php?mouth=" + main.AppData.TodayM + "&day=" + main.AppData.TodayD;
+        WWW www = new WWW(url);
         yield return www;
         if (www.error == null)
         {
