@@ -132,7 +132,7 @@ public class MonkeyPlayerData
         // For example, currTime 1000 at uptime 40 gives 960.
         Fixedtime = source.currTime - (long)(Time.realtimeSinceStartup);      //真实时间 - 本机真实运行时间
         // currTime is in seconds, so it is multiplied by 1000 before the millisecond conversion.
-        string _AnyDate = HelpUtil.JsTime2CSharp(source.currTime * 1000L);//转换时间
+        string serverDate = HelpUtil.JsTime2CSharp(source.currTime * 1000L);//转换时间
 
         PlayerID = source.roleId;                           //读取玩家ID
         DeviceMode = UserDeviceMode.Android;                 //读取设备类型
@@ -315,13 +315,13 @@ public class MonkeyPlayerData
     {
         if (eventType == (int)WorldEventType.LifeEvent)
         {
-            string temonValue;
+            string storedContent;
             // maxNum is increased first, so each event is keyed by the next sequence number,
             // starting at 1 on a fresh counter. Event types other than the two below are ignored.
             MPlayerLifeEventData.maxNum = MPlayerLifeEventData.maxNum + 1;
-            if (MPlayerLifeEventData.eventContent.TryGetValue(MPlayerLifeEventData.maxNum, out temonValue))
+            if (MPlayerLifeEventData.eventContent.TryGetValue(MPlayerLifeEventData.maxNum, out storedContent))
             {
-                temonValue = content;
+                storedContent = content;
             }
             else
             {
@@ -330,11 +330,11 @@ public class MonkeyPlayerData
         }
         else if (eventType == (int)WorldEventType.WorldEvent)
         {
-            string temonValue;
+            string storedContent;
             MPlayerWorldEventData.maxNum = MPlayerWorldEventData.maxNum + 1;
-            if (MPlayerWorldEventData.eventContent.TryGetValue(MPlayerWorldEventData.maxNum, out temonValue))
+            if (MPlayerWorldEventData.eventContent.TryGetValue(MPlayerWorldEventData.maxNum, out storedContent))
             {
-                temonValue = content;
+                storedContent = content;
             }
             else
             {
